@@ -1,3 +1,4 @@
+extern alias taglib;
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using System.Web;
 using System.ComponentModel;
 using TagLib;
 using HtmlAgilityPack;
+using File = System.IO.File;
 
 namespace ZingMp3Album2
 {
@@ -98,7 +100,7 @@ namespace ZingMp3Album2
                 if (ArtList.Length > 30) GG.Artist = ArtList.Substring(0, 30);
                 else GG.Artist = ArtList;
                 //Hien thi Album
-                string tmp = path.Substring(path.LastIndexOf(@"\") + 1);
+                string tmp = Path.GetFileName(path);
                 if (tmp.Length > 30)
                 {
                     tmp = tmp.Substring(0, 30);
@@ -119,7 +121,7 @@ namespace ZingMp3Album2
             {
                 path = Path.GetDirectoryName(path);
                 TagLib.File media = TagLib.File.Create(path + @"\" + file1 + ".mp3");
-                media.RemoveTags(TagLib.TagTypes.Id3v1);
+                media.RemoveTags(taglib::TagLib.TagTypes.Id3v1);
                 media.Save();
 
                 media = TagLib.File.Create(path + @"\" + file1 + ".mp3");
@@ -155,9 +157,10 @@ namespace ZingMp3Album2
                     TagLib.Picture pic = new TagLib.Picture(path + @"\album.jpg");
                     TagLib.Id3v2.AttachedPictureFrame frame = new TagLib.Id3v2.AttachedPictureFrame(pic);
                     frame.MimeType = "image/jpeg";
-                    frame.Type = TagLib.PictureType.FrontCover;
-                    media.Tag.Pictures = new IPicture[] { frame };
+                    frame.Type = taglib::TagLib.PictureType.FrontCover;
+                    media.Tag.Pictures = new taglib::TagLib.IPicture[] { frame };
                 }
+                media.RemoveTags(taglib::TagLib.TagTypes.Id3v1);
                 media.Save();
                 FindLyrics(path + @"\" + file1);
             }
@@ -222,6 +225,7 @@ namespace ZingMp3Album2
                     TagLib.File media = TagLib.File.Create(tengiaila + ".mp3");
                     media.Tag.Lyrics = lyric + "\r\n\r\nTải bởi " + Application.ProductName + " - "
                         + DateTime.Now.ToShortDateString() + "\nIxriVik @ 2011";
+                    media.RemoveTags(taglib::TagLib.TagTypes.Id3v1);
                     media.Save();
                 }
             }
