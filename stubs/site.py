@@ -2,7 +2,7 @@
 # Stand-in for the music site (mp3.zing.vn), which cannot be reached here: a small HTTP proxy on
 # 127.0.0.1 that answers the site's search page and song pages from songs.txt beside it.
 # Run: python3 stubs/site.py PORT, then start the program with http_proxy=http://127.0.0.1:PORT
-import html, os, sys, unicodedata
+import html, os, re, sys, unicodedata
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs
 
@@ -23,8 +23,8 @@ class Site(BaseHTTPRequestHandler):
                             % (html.escape(s[0]), i, html.escape(s[0]))
                             for i, s in enumerate(SONGS) if all(w in plain(s[0]).split() for w in words))
             self.answer(200, '<html><body><div id="_contentLst">%s</div></body></html>' % items)
-        elif url.path.startswith("/bai-hat/") and url.path[9:-5].isdigit() and int(url.path[9:-5]) < len(SONGS):
-            song = SONGS[int(url.path[9:-5])]
+        elif (page := re.fullmatch(r"/bai-hat/(\d+)\.html", url.path)) and int(page[1]) < len(SONGS):
+            song = SONGS[int(page[1])]
             self.answer(200, '<html><body><h1>%s</h1><div class="Lyric hLyric rel"><div class="binhchon abs none">'
                         'Bình chọn</div>\n%s\n</div></body></html>' % (html.escape(song[0]), "<br/>\n".join(song[1:])))
         else:
