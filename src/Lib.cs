@@ -62,7 +62,7 @@ namespace ZingMp3Album2
                 }
                 else
                 {
-                    for (char r = 'C'; r < 'Z'; r++)
+                    for (char r = 'C'; r <= 'Z'; r++)
                         if (File.Exists(r + @":\Program Files\Internet Download Manager\IDMan.exe"))
                         {
                             return r + @":\Program Files\Internet Download Manager\IDMan.exe";
@@ -169,7 +169,7 @@ namespace ZingMp3Album2
         public static void FindLyrics(string path)
         {
             string TengiaiLa = path.Substring(path.LastIndexOf(@"\") + 1);
-            string UrlDung = "http://mp3.zing.vn/tim-kiem/bai-hat.html?q=" + TengiaiLa.Replace(" ", "+") + "&filter=3";
+            string UrlDung = "http://mp3.zing.vn/tim-kiem/bai-hat.html?q=" + HttpUtility.UrlEncode(TengiaiLa) + "&filter=3";
             MyWebClient wc = new MyWebClient();
             wc.DownloadDataCompleted += new DownloadDataCompletedEventHandler(wc_DownloadDataCompleted);
             wc.Tag = path;
@@ -189,7 +189,7 @@ namespace ZingMp3Album2
                     var nodes = doc.DocumentNode.SelectNodes("//div[@id='_contentLst']/div[@class]/h2/a");
                     foreach (var node in nodes)
                     {
-                        string tenbh = node.GetAttributeValue("title", "die");
+                        string tenbh = HtmlEntity.DeEntitize(node.GetAttributeValue("title", "die"));
                         tenbh = StringUtil.RemoveSign4VietnameseString(tenbh).ToLower().Replace(" ", "");
                         string ten1 = tengiaila.Substring(tengiaila.LastIndexOf(@"\") + 1);
                         ten1 = StringUtil.RemoveSign4VietnameseString(ten1).ToLower().Replace(" ", "");
