@@ -35,15 +35,6 @@ namespace ZingMp3Album2
                 Array.Clear(block, 0, 128);
                 block[127] = 255; // Khong co the loai
             }
-            Title = Read(3, 30);
-            Artist = Read(33, 30);
-            Album = Read(63, 30);
-            Comment = Read(97, 28);
-        }
-
-        string Read(int start, int length)
-        {
-            return Latin1.GetString(block, start, length).TrimEnd('\0', ' ');
         }
 
         void Write(string text, int start, int length)
