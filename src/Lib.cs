@@ -1,4 +1,3 @@
-extern alias taglib;
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -121,7 +120,7 @@ namespace ZingMp3Album2
             {
                 path = Path.GetDirectoryName(path);
                 TagLib.File media = TagLib.File.Create(path + @"\" + file1 + ".mp3");
-                media.RemoveTags(taglib::TagLib.TagTypes.Id3v1);
+                media.RemoveTags(TagLib.TagTypes.Id3v1);
                 media.Save();
 
                 media = TagLib.File.Create(path + @"\" + file1 + ".mp3");
@@ -157,10 +156,10 @@ namespace ZingMp3Album2
                     TagLib.Picture pic = new TagLib.Picture(path + @"\album.jpg");
                     TagLib.Id3v2.AttachedPictureFrame frame = new TagLib.Id3v2.AttachedPictureFrame(pic);
                     frame.MimeType = "image/jpeg";
-                    frame.Type = taglib::TagLib.PictureType.FrontCover;
-                    media.Tag.Pictures = new taglib::TagLib.IPicture[] { frame };
+                    frame.Type = TagLib.PictureType.FrontCover;
+                    media.Tag.Pictures = new TagLib.IPicture[] { frame };
                 }
-                media.RemoveTags(taglib::TagLib.TagTypes.Id3v1);
+                media.RemoveTags(TagLib.TagTypes.Id3v1);
                 media.Save();
                 FindLyrics(path + @"\" + file1);
             }
@@ -225,7 +224,7 @@ namespace ZingMp3Album2
                     TagLib.File media = TagLib.File.Create(tengiaila + ".mp3");
                     media.Tag.Lyrics = lyric + "\r\n\r\nTải bởi " + Application.ProductName + " - "
                         + DateTime.Now.ToShortDateString() + "\nIxriVik @ 2011";
-                    media.RemoveTags(taglib::TagLib.TagTypes.Id3v1);
+                    media.RemoveTags(TagLib.TagTypes.Id3v1);
                     media.Save();
                 }
             }
@@ -293,14 +292,6 @@ namespace TagLib
         string Description { get; }
     }
 
-    public interface IPicture
-    {
-        string MimeType { get; set; }
-        PictureType Type { get; set; }
-        string Description { get; set; }
-        ByteVector Data { get; set; }
-    }
-
     public interface IVideoCodec : ICodec
     {
         int VideoWidth { get; }
@@ -313,14 +304,6 @@ namespace TagLib
         None = 0, Audio = 1, Video = 2
     }
 
-    public enum PictureType
-    {
-        Other, FileIcon, OtherFileIcon, FrontCover, BackCover, LeafletPage, Media,
-        LeadArtist, Artist, Conductor, Band, Composer, Lyricist,
-        RecordingLocation, DuringRecording, DuringPerformance,
-        MovieScreenCapture, ColoredFish, Illustration, BandLogo, PublisherLogo
-    }
-
     public enum ReadStyle
     {
         None, Average = 2
@@ -329,15 +312,6 @@ namespace TagLib
     public enum StringType
     {
         Latin1 = 0, UTF16 = 1, UTF16BE = 2, UTF8 = 3, UTF16LE = 4
-    }
-
-    [Flags]
-    public enum TagTypes : uint
-    {
-        None = 0, Xiph = 1, Id3v1 = 1 << 1, Id3v2 = 1 << 2, Ape = 1 << 3,
-        Apple = 1 << 4, Asf = 1 << 5, RiffInfo = 1 << 6,
-        MovieId = 1 << 7, DivX = 1 << 8, FlacMetadata = 1 << 9,
-        AllTags = UInt32.MaxValue
     }
 }
 namespace TagLib.Ape
