@@ -43,8 +43,8 @@ namespace ZingMp3Album2
         /// <returns>Duong dan chuong trinh IDM</returns>
         public static string ProgramIDM()
         {
-            string basify = @"Software\DownloadManager";
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey(basify);
+            string keyPath = @"Software\DownloadManager";
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey(keyPath);
             string Checkprog = null;
             if (rk != null) Checkprog = (string)rk.GetValue("ExePath");
             if (rk != null && Checkprog != null && File.Exists(Checkprog))
@@ -53,7 +53,7 @@ namespace ZingMp3Album2
             }
             else
             {
-                rk = Registry.LocalMachine.OpenSubKey(basify);
+                rk = Registry.LocalMachine.OpenSubKey(keyPath);
                 if (rk != null) Checkprog = (string)rk.GetValue("ExePath");
                 if (rk != null && Checkprog != null && File.Exists(Checkprog))
                 {
@@ -79,7 +79,7 @@ namespace ZingMp3Album2
         {
             try
             {
-                Tagger GG = new Tagger(path + @"\" + file + ".mp3");
+                Tagger tagger = new Tagger(path + @"\" + file + ".mp3");
                 string SongName = null;
                 string ArtList = null; // Artist list
                 if (file.Contains("-"))
@@ -93,23 +93,23 @@ namespace ZingMp3Album2
                     ArtList = "Zing mp3 Downloader";
                 }
                 //Tieu de
-                if (SongName.Length > 30) GG.Title = SongName.Substring(0, 30);
-                else GG.Title = SongName;
+                if (SongName.Length > 30) tagger.Title = SongName.Substring(0, 30);
+                else tagger.Title = SongName;
                 // Hien thi tac gia
-                if (ArtList.Length > 30) GG.Artist = ArtList.Substring(0, 30);
-                else GG.Artist = ArtList;
+                if (ArtList.Length > 30) tagger.Artist = ArtList.Substring(0, 30);
+                else tagger.Artist = ArtList;
                 //Hien thi Album
                 string tmp = Path.GetFileName(path);
                 if (tmp.Length > 30)
                 {
                     tmp = tmp.Substring(0, 30);
                     if (tmp.Contains("-")) tmp = tmp.Substring(0, tmp.LastIndexOf("-")).Trim();
-                    GG.Album = tmp;
+                    tagger.Album = tmp;
                 }
-                else GG.Album = tmp;
+                else tagger.Album = tmp;
                 // Hien thi comment
-                GG.Comment = "Download by " + Application.ProductName;
-                GG.HasTag = true; GG.WriteID3v11();
+                tagger.Comment = "Download by " + Application.ProductName;
+                tagger.HasTag = true; tagger.WriteID3v11();
             }
             catch
             { }
@@ -217,8 +217,8 @@ namespace ZingMp3Album2
                     doc.LoadHtml(Encoding.UTF8.GetString(e.Result));
 
                     HtmlNode BodyDoc = doc.DocumentNode.SelectSingleNode("//div[@class='Lyric hLyric rel']");
-                    HtmlNode bbbbbbb = BodyDoc.SelectSingleNode("div[@class='binhchon abs none']");
-                    if (bbbbbbb != null) BodyDoc.RemoveChild(bbbbbbb);
+                    HtmlNode binhChon = BodyDoc.SelectSingleNode("div[@class='binhchon abs none']");
+                    if (binhChon != null) BodyDoc.RemoveChild(binhChon);
                     String lyric = BodyDoc.InnerText.Replace("\t", "").Trim();
 
                     TagLib.File media = TagLib.File.Create(tengiaila + ".mp3");
