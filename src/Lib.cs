@@ -168,7 +168,7 @@ namespace ZingMp3Album2
         public static void FindLyrics(string path)
         {
             string TengiaiLa = path.Substring(path.LastIndexOf(@"\") + 1);
-            string UrlDung = "http://mp3.zing.vn/tim-kiem/bai-hat.html?q=" + HttpUtility.UrlEncode(TengiaiLa) + "&filter=3";
+            string UrlDung = Form1.HOST + "/tim-kiem/bai-hat.html?q=" + HttpUtility.UrlEncode(TengiaiLa) + "&filter=3";
             MyWebClient wc = new MyWebClient();
             wc.DownloadDataCompleted += new DownloadDataCompletedEventHandler(wc_DownloadDataCompleted);
             wc.Tag = path;
